@@ -1,6 +1,4 @@
-using DataLayerM.Database;
 using DataLayerM.Plx;
-using DataLayerM.ServerComponents;
 
 namespace BusinessLayerM.Application
 {

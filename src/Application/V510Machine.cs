@@ -2,7 +2,6 @@ using BusinessLayerM.Imaging;
 using System;
 using System.Threading;
 using V510Com.Wrapper;
-using DataLayerM.IntraProcess;
 
 namespace BusinessLayerM.Application
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using DataLayerM.Plx;
 using System.ComponentModel;
-using DataLayerM.Enums;
 using DataLayerM.Inspection;
 
 namespace BusinessLayerM.Inspection
@@ -141,9 +140,7 @@ namespace BusinessLayerM.Inspection
             set
             {
                 _rawInspectRows = value;
-                // The event name differs from the property name, so bindings on RawInspectionRows
-                // are not notified.
-                NotifyPropertyChanged("RawInspectRows");
+                NotifyPropertyChanged("RawInspectionRows");
             }
         }
 
