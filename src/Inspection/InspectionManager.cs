@@ -142,7 +142,7 @@ namespace BusinessLayerM.Inspection
                                                     {
                                                         _report.IsPolarityPass = 0;
                                                     }
-                                                    else if (_results[i].Polarity.IsPass == -2)
+                                                    else if (_results[i].Polarity.IsPass == -2 && !_report.IsSkip)
                                                     {
                                                         _report.IsSkip = true;
                                                         _report.SkipReason = "Comp. Out Of Bound After Rotate";
@@ -214,6 +214,17 @@ namespace BusinessLayerM.Inspection
                         }
                         cnt++;
                     }
+
+                    // A group still pending at the end of the file is reported like a group that
+                    // breaks before four rows.
+                    if (_first != null)
+                    {
+                        NegativeTestViewModel _report = new NegativeTestViewModel(_first.Comp);
+                        _report.RawInspectionRows.AddRange(_results);
+                        _report.IsPass = true;
+                        totalPass = totalPass + 1;
+                        inspectionResults.Add(_report);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -231,7 +242,7 @@ namespace BusinessLayerM.Inspection
         }
 
         /// <summary>
-        /// Returns null for lines with fewer than nine fields or any failure. Unparseable numeric
+        /// Returns null for lines with fewer than twelve fields or any failure. Unparseable numeric
         /// fields fall back to 0.
         /// </summary>
         private static InspectionResult ParseNegativeTestResult(string line)
@@ -243,9 +254,7 @@ namespace BusinessLayerM.Inspection
             {
                 string[] _splittedString = (line.Split(chr, StringSplitOptions.RemoveEmptyEntries));
 
-                // Indexes up to 11 are read, so a line with 9 to 11 fields throws here. That
-                // exception is logged and null is returned.
-                if (_splittedString.Count() >= 9)
+                if (_splittedString.Count() >= 12)
                 {
                     int doorstep = 0;
                     int.TryParse(_splittedString[4], out doorstep);
