@@ -256,8 +256,8 @@ namespace BusinessLayerM.Inspection
 
                 if (_splittedString.Count() >= 12)
                 {
-                    int doorstep = 0;
-                    int.TryParse(_splittedString[4], out doorstep);
+                    int orientation = 0;
+                    int.TryParse(_splittedString[4], out orientation);
 
                     int isEocvEnable = 0;
                     int isEocvPass = 0;
@@ -276,7 +276,7 @@ namespace BusinessLayerM.Inspection
                     int.TryParse(_splittedString[11], out polarity);
 
                     Component _comp = new Component(_splittedString[0], _splittedString[1],
-                                                _splittedString[2], _splittedString[3], doorstep);
+                                                _splittedString[2], _splittedString[3], orientation);
 
                     // Fields 3 through 7 are flags and are treated as true only when they equal
                     // exactly 1.
