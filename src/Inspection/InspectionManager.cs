@@ -278,7 +278,7 @@ namespace BusinessLayerM.Inspection
                     Component _comp = new Component(_splittedString[0], _splittedString[1],
                                                 _splittedString[2], _splittedString[3], orientation);
 
-                    // Fields 3 through 7 are flags and are treated as true only when they equal
+                    // Fields 5, 6 and 9 are flags and are treated as true only when they equal
                     // exactly 1.
                     DeviceType _dev = new DeviceType(_splittedString[3], isEocvEnable == 1,
                                                         isEocvPass == 1, isPolarityEnable == 1);
