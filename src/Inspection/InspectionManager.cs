@@ -80,12 +80,12 @@ namespace BusinessLayerM.Inspection
                                     if (lineCount == 4 && _results.Count == 4)
                                     {
                                         NegativeTestViewModel _report = new NegativeTestViewModel(_parsedResult.Comp);
-                                        InspectionResult li = _results[3];
+                                        InspectionResult _original = _results[3];
                                         // Moves the fourth row to the front, because the loop
                                         // below treats index 0 as the original orientation. With
                                         // rows A,B,C,D the order becomes D,A,B,C.
                                         _results.RemoveAt(3);
-                                        _results.Insert(0, li);
+                                        _results.Insert(0, _original);
 
                                         _report.RawInspectionRows.AddRange(_results);
                                         // Each check starts as pass (1) and becomes -1 when the
