@@ -35,8 +35,8 @@ namespace BusinessLayerM.Inspection
             List<InspectionResult> _results = new List<InspectionResult>();
             InspectionResult _first = null;
             
-            int lineCount = 0;
-            int cnt = 1;
+            int groupRowCount = 0;
+            int lineNumber = 1;
 
             if (File.Exists(path))
             {
@@ -45,7 +45,7 @@ namespace BusinessLayerM.Inspection
                     foreach (string line in File.ReadLines(path))
                     {
                         // The first two lines of the file are skipped as header lines.
-                        if (cnt > 2)
+                        if (lineNumber > 2)
                         {
                             InspectionResult _parsedResult = ParseNegativeTestResult(line);
 
@@ -58,7 +58,7 @@ namespace BusinessLayerM.Inspection
                                 continue;
                             }
 
-                            lineCount++;
+                            groupRowCount++;
                             if (_first == null)
                             {
                                 _first = _parsedResult;
@@ -77,7 +77,7 @@ namespace BusinessLayerM.Inspection
                                     // A group is judged only once it has exactly four matching
                                     // rows. A group that ends sooner is handled by the else branch
                                     // below.
-                                    if (lineCount == 4 && _results.Count == 4)
+                                    if (groupRowCount == 4 && _results.Count == 4)
                                     {
                                         NegativeTestViewModel _report = new NegativeTestViewModel(_parsedResult.Comp);
                                         InspectionResult _original = _results[3];
@@ -188,7 +188,7 @@ namespace BusinessLayerM.Inspection
                                         
                                         // Resets the grouping state so the next row starts a new
                                         // component.
-                                        lineCount = 0;
+                                        groupRowCount = 0;
                                         _first = null;
                                         _results.Clear();
                                      }
@@ -208,11 +208,11 @@ namespace BusinessLayerM.Inspection
                                     _results.Clear();
                                     _results.Add(_parsedResult);
                                     _first = _parsedResult;
-                                    lineCount = 1;
+                                    groupRowCount = 1;
                                 }
                             }
                         }
-                        cnt++;
+                        lineNumber++;
                     }
 
                     // A group still pending at the end of the file is reported like a group that
