@@ -16,7 +16,7 @@ namespace BusinessLayerM.Inspection
         #region Attribute
         private DataLayerM.Plx.Component _component;
 
-        private List<InspectionResult> _rawInspectRows;
+        private List<InspectionResult> _rawInspectionRows;
         
         private bool _isPass;
 
@@ -37,7 +37,7 @@ namespace BusinessLayerM.Inspection
         public NegativeTestViewModel()
         {
             _component = new DataLayerM.Plx.Component();
-            _rawInspectRows = new List<InspectionResult>();
+            _rawInspectionRows = new List<InspectionResult>();
            
             _isPass = false;
             _isSkip = false;
@@ -49,7 +49,7 @@ namespace BusinessLayerM.Inspection
         public NegativeTestViewModel(DataLayerM.Plx.Component component)
         {
             _component = component;
-            _rawInspectRows = new List<InspectionResult>();
+            _rawInspectionRows = new List<InspectionResult>();
             
             _isPass = false;
             _isSkip = false;
@@ -135,11 +135,11 @@ namespace BusinessLayerM.Inspection
         {
             get
             {
-                return _rawInspectRows;
+                return _rawInspectionRows;
             }
             set
             {
-                _rawInspectRows = value;
+                _rawInspectionRows = value;
                 NotifyPropertyChanged("RawInspectionRows");
             }
         }
