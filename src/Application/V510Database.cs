@@ -23,7 +23,7 @@ namespace BusinessLayerM.Application
 
         #endregion
 
-        #region Contructor
+        #region Constructor
         public V510Database()
         {
             _rootFolder = string.Empty;
