@@ -47,8 +47,7 @@ namespace BusinessLayerM.Application
         /// </summary>
         public void initThread()
         {
-            ThreadStart start = new ThreadStart(_initThread);
-            _bgWorkerThread= new Thread(start);
+            _bgWorkerThread = new Thread(_initThread);
             _bgWorkerThread.Start();
         }
 
