@@ -291,7 +291,7 @@ namespace BusinessLayerM.Inspection
             }
             catch (Exception ex)
             {
-                System.IO.File.AppendAllText("jpLog.txt", ex.ToString());
+                File.AppendAllText("jpLog.txt", ex.ToString());
             }
 
             return _res;
